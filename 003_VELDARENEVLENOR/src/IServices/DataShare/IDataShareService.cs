@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+using VELDAREN.EVLENOR.ViewModel;
+
+namespace VELDAREN.EVLENOR.IServices.DataShare
+{
+    /// <summary>
+    /// Water-level sharing data; none of these methods takes a filter argument.
+    /// </summary>
+    public interface IDataShareService
+    {
+        List<LakeListVM> GetLakeListData();
+        List<lcwlvm> GetLakesCurrentWaterLevelData();
+        List<lhwlvm> GetLakeHistoryWaterLevelData();
+        List<lhwlViewModel> GetHistoryWaterLevelData();
+    }
+}
