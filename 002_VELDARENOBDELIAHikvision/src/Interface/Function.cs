@@ -25,7 +25,7 @@ namespace VELDAREN.OBDELIA.Hikvision.Interface
         /// <summary>
         /// IP
         /// </summary>
-        private static readonly string _ip = "203.0.113.10";
+        private static readonly string _ip = Environment.GetEnvironmentVariable("HIKVISION_IP") ?? "203.0.113.10";
         /// <summary>
         /// Port
         /// </summary>
