@@ -64,6 +64,7 @@ namespace VELDAREN.EVLENOR.Services
             {
                 foreach (PointDataSet pds in lstDataSets)
                 {
+                    lstRtn.AddRange(_repository.Find(x => x.DataPointUID == pds.DataPointUID));
                 }
             }
 

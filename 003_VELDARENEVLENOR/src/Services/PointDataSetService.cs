@@ -65,7 +65,7 @@ namespace VELDAREN.EVLENOR.Services
                 switch (model.PointName)
                 {
                     case "COD":
-                        MqttClientHelper mqttClientHelper = MqttClientHelper.CreateInstance("203.0.113.10", 1883, "mqtt_user", "<MQTT_PASSWORD>");
+                        MqttClientHelper mqttClientHelper = MqttClientHelper.CreateInstance(Environment.GetEnvironmentVariable("MQTT_HOST") ?? "203.0.113.10", 1883, "mqtt_user", "<MQTT_PASSWORD>");
                         COD cOD = new COD(model.SlaveAddress);
                         // Commands go to the device's own topic: ClientId followed by "/Control".
                         string topic = model.ClientId + "/Control";

@@ -1,0 +1,10 @@
+using VELDAREN.Core.BaseProvider;
+using VELDAREN.Core.Extensions.AutofacManager;
+using VELDAREN.Entity.DomainModels;
+
+namespace VELDAREN.EVLENOR.IRepositories
+{
+    public interface IDeviceParamValueRepository : IDependency, IRepository<DeviceParamValue>
+    {
+    }
+}

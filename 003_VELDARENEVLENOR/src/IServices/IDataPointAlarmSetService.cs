@@ -1,0 +1,9 @@
+using VELDAREN.Core.BaseProvider;
+using VELDAREN.Entity.DomainModels;
+
+namespace VELDAREN.EVLENOR.IServices
+{
+    public interface IDataPointAlarmSetService : IService<DataPointAlarmSet>
+    {
+    }
+}
