@@ -12,7 +12,7 @@ if ! command -v mariadbd >/dev/null || ! command -v mosquitto >/dev/null; then
     DEBIAN_FRONTEND=noninteractive apt-get install -y -qq mariadb-server mosquitto >/dev/null
 fi
 if ! mariadb-admin ping --silent >/dev/null 2>&1; then
-    service mariadb start >/dev/null
+    service mariadb start >/dev/null 2>&1
 fi
 mariadb -e "CREATE DATABASE IF NOT EXISTS $database CHARACTER SET utf8mb4;
     CREATE USER IF NOT EXISTS 'veldaren'@'localhost' IDENTIFIED BY 'veldaren';
@@ -21,7 +21,7 @@ mariadb -e "CREATE DATABASE IF NOT EXISTS $database CHARACTER SET utf8mb4;
     GRANT ALL ON $database.* TO 'veldaren'@'127.0.0.1';"
 mariadb "$database" < "$root/003_VELDARENEVLENOR/sql/schema.sql"
 
-pgrep -x mosquitto >/dev/null || mosquitto -d
+pgrep -x mosquitto >/dev/null || mosquitto -d >/dev/null 2>&1
 
 if ! (exec 3<>/dev/tcp/127.0.0.1/4443) 2>/dev/null; then
     dotnet build "$root/stubs/HikvisionPlatform" -v q -nologo >/dev/null

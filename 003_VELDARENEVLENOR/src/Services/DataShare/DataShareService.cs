@@ -171,20 +171,17 @@ namespace VELDAREN.EVLENOR.Services.DataShare
                 {
                     // 查找当前小时内的最新记录（包括之前时间点）
                     var bestMatch = categoryRows
-                        .Where(row => row.Field<DateTime>(dateTimeColumnName) <= currentHour)
+                        .Where(row => row.Field<DateTime>(dateTimeColumnName) < currentHour.AddHours(1))
                         .OrderByDescending(row => row.Field<DateTime>(dateTimeColumnName))
                         .FirstOrDefault();
 
                     if (bestMatch != null)
                     {
                         // 强制使用整点时间
-                        var newRow = bestMatch;
-                        // bestMatch is the source row itself, so this also rewrites its time in
-                        // originalTable. Later hours compare against the rewritten value.
-                        newRow[dateTimeColumnName] = currentHour;
-                        // ImportRow copies the row into result. The clone has the same schema, so
-                        // the columns line up.
-                        result.ImportRow(newRow);
+                        // ImportRow copies the row into result, and only the copy takes the whole
+                        // hour, so later hours still compare against the reading's own time.
+                        result.ImportRow(bestMatch);
+                        result.Rows[result.Rows.Count - 1][dateTimeColumnName] = currentHour;
                     }
 
                     currentHour = currentHour.AddHours(1);
