@@ -12,7 +12,7 @@ namespace VELDAREN.Core.BaseProvider
             DbContext = dbContext;
         }
 
-        public VELDARENContext DbContext { get; }
+        protected VELDARENContext DbContext { get; }
 
         private DbSet<TEntity> DBSet => DbContext.Set<TEntity>();
 

@@ -17,7 +17,7 @@ namespace VELDAREN.Core.Extensions.AutofacManager
         /// <summary>
         /// 创建容器（只创建一次）：注册程序目录下VELDAREN.*程序集中的仓储与服务、VELDARENContext和IHttpContextAccessor
         /// </summary>
-        public static IContainer Build()
+        public static void Build()
         {
             lock (_lock)
             {
@@ -35,7 +35,6 @@ namespace VELDAREN.Core.Extensions.AutofacManager
                         .AsImplementedInterfaces();
                     _container = builder.Build();
                 }
-                return _container;
             }
         }
 
