@@ -45,7 +45,7 @@ namespace VELDAREN.Core.BaseProvider
                 return new WebResponseContent { Status = false, Message = "保存的数据为空" };
             }
             object key = saveModel.MainData.FirstOrDefault(x => x.Key.Equals(_keyProperty.Name, StringComparison.OrdinalIgnoreCase)).Value;
-            T entity = key == null ? null : repository.FindByKey(ChangeType(key, _keyProperty.PropertyType));
+            T entity = FindByKey(key);
             if (entity == null)
             {
                 return new WebResponseContent { Status = false, Message = "未找到主键为" + key + "的数据" };
@@ -64,7 +64,7 @@ namespace VELDAREN.Core.BaseProvider
             List<T> entities = new List<T>();
             foreach (object key in keys)
             {
-                T entity = repository.FindByKey(ChangeType(key, _keyProperty.PropertyType));
+                T entity = FindByKey(key);
                 if (entity == null)
                 {
                     return new WebResponseContent { Status = false, Message = "未找到主键为" + key + "的数据" };
@@ -73,6 +73,11 @@ namespace VELDAREN.Core.BaseProvider
             }
             repository.Delete(entities);
             return new WebResponseContent { Status = true, Message = "删除成功" };
+        }
+
+        private T FindByKey(object key)
+        {
+            return key == null ? null : repository.FindByKey(ChangeType(key, _keyProperty.PropertyType));
         }
 
         private static void SetValues(T entity, Dictionary<string, object> values)
