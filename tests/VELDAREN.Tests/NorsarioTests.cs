@@ -9,13 +9,13 @@ namespace VELDAREN.Tests
     public class NorsarioTests
     {
         [Fact]
-        public void InitCommandIsAddressRegistersTwoBadcFloatsAndCrc()
+        public void InitCommandIsAddressFunctionRegistersTwoBadcFloatsAndCrc()
         {
             byte[] frame = new COD(1).GetCODInitCommand();
 
-            byte[] body = { 0x01, 0x00, 0x00, 0x00, 0x11, 0x00, 0x00, 0x04, 0x08, 0x00, 0x00, 0x3F, 0x80, 0x00, 0x00, 0x00, 0x00 };
-            Assert.Equal(body, frame[..17]);
-            Assert.Equal(PublicFunc.CRCCalc(body), frame[17..]);
+            byte[] body = { 0x01, 0x10, 0x11, 0x00, 0x00, 0x04, 0x08, 0x00, 0x00, 0x3F, 0x80, 0x00, 0x00, 0x00, 0x00 };
+            Assert.Equal(body, frame[..15]);
+            Assert.Equal(PublicFunc.CRCCalc(body), frame[15..]);
         }
 
         [Fact]
@@ -24,7 +24,7 @@ namespace VELDAREN.Tests
             byte[] frame = new COD(2).GetCODVerifyCommand(12.5f);
 
             Assert.Equal(17, frame.Length);
-            Assert.Equal(new byte[] { 0x02, 0x10, 0x11, 0x00, 0x00, 0x04, 0x08, 0x00, 0x00, 0x48, 0x41, 0x00, 0x00, 0x00, 0x00 }, frame[..15]);
+            Assert.Equal(new byte[] { 0x02, 0x10, 0x11, 0x00, 0x00, 0x04, 0x08, 0x00, 0x00, 0x41, 0x48, 0x00, 0x00, 0x00, 0x00 }, frame[..15]);
             Assert.True(PublicFunc.IsRightData(frame));
         }
 

@@ -1,4 +1,5 @@
 using System.Buffers;
+using System.Globalization;
 using MQTTnet;
 using VELDAREN.Core.BaseProvider;
 using VELDAREN.Core.Extensions.AutofacManager;
@@ -159,6 +160,13 @@ namespace VELDAREN.Tests
 
             DataPointAlarmRecord first = alarms.GetRecord(1);
             Assert.Equal((1.5f, time, "超标", "COD=1.5", 1), (first.AlarmValue, first.AlarmTime, first.AlarmReson, first.AlarmData, first.IsReset));
+
+            // A culture with a decimal comma and day-first dates stores the same value and time.
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try { alarms.AddNewRecord(1, 12, 2, 2.5f, time, "超标", false, "COD=2.5"); }
+            finally { CultureInfo.CurrentCulture = culture; }
+            Assert.Equal((2.5f, time), DataPointAlarmRecordRepository.Instance.Find(r => r.DataPointUID == 12).Select(r => (r.AlarmValue, r.AlarmTime)).Single());
         }
     }
 }

@@ -146,12 +146,12 @@ namespace VELDAREN.EVLENOR.Services
         {
             try
             {
-                // Numeric and time values enter the SQL as their ToString() text under the current
-                // culture. Only the reason and the data are bound as parameters. IsReset is not
-                // set, so new rows take the column's default.
+                // The value and the time are bound as parameters, so the current culture's number
+                // and date formats do not reach the SQL. IsReset is not set, so new rows take the
+                // column's default.
                 string vStrSql = @"INSERT INTO t_evlenor_alarm_record(PointUID,DataPointUID,AlarmTypeUID,AlarmValue,AlarmTime,AlarmReson,AlarmData)
-                                    VALUES(" + vIntPointUID.ToString() + "," + vIntDataPointUID.ToString() + "," + vIntAlarmTypeUID.ToString() + "," + vFltAlarmValue.ToString() + ",'" + vDtmAlarmTime.ToString() + "',@AlarmReson,@AlarmData)";
-                DBServerProvider.SqlDapper.ExcuteNonQuery(vStrSql, new { AlarmReson = vStrAlarmReson, AlarmData = vStrAlarmData });
+                                    VALUES(" + vIntPointUID.ToString() + "," + vIntDataPointUID.ToString() + "," + vIntAlarmTypeUID.ToString() + ",@AlarmValue,@AlarmTime,@AlarmReson,@AlarmData)";
+                DBServerProvider.SqlDapper.ExcuteNonQuery(vStrSql, new { AlarmValue = vFltAlarmValue, AlarmTime = vDtmAlarmTime, AlarmReson = vStrAlarmReson, AlarmData = vStrAlarmData });
             }
             catch (Exception)
             {

@@ -130,8 +130,10 @@ namespace VELDAREN.EVLENOR.Services.BigData
             // Pivots v_temp: one column per distinct DataPointName and one row per point, ordered
             // by PointCode. For names A and B the column list is
             // "max(if(DataPointName='A',PointValue,'')) AS A,max(...) AS B". An empty v_temp
-            // leaves @SQLString NULL, and CONCAT with NULL stays NULL.
+            // leaves @SQLString NULL, and CONCAT with NULL stays NULL. group_concat_max_len is
+            // raised first, so that a long column list is not cut off.
             string strSql = $@"SET @SQLString=NULL;
+                               SET SESSION group_concat_max_len=@@max_allowed_packet;
                                SELECT GROUP_CONCAT( DISTINCT CONCAT( 'max(if(DataPointName=''', DataPointName, ''',PointValue,'''')) AS ', DataPointName ) ) INTO @SQLString  FROM v_temp;
                                SET @SQLString = CONCAT( 'SELECT PointUID as id,PointCode as 点位,', @SQLString, ' FROM v_temp GROUP BY PointUID,PointCode  ORDER BY PointCode ASC' ); 
                                PREPARE stmt FROM @SQLString; 

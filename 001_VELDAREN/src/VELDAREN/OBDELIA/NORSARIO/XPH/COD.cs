@@ -22,11 +22,12 @@ namespace VELDAREN.OBDELIA.NORSARIO.XPH
 
         public byte[] GetCODInitCommand()
         {
-            byte[] vice = PublicFunc.ConvertIntToByte(this.SlaveAddress);
+            byte[] vice = new byte[1] { Convert.ToByte(this.SlaveAddress) };
+            byte[] KBCommand = new byte[1] { (byte)0x10 };
             byte[] vfunction = PublicFunc.FloatToBADC(1f);
             byte[] voption = PublicFunc.FloatToBADC(0f);
 
-            var vcommands = vice.Concat(KBCommandAddress)
+            var vcommands = vice.Concat(KBCommand).Concat(KBCommandAddress)
                  .Concat(KBCommandLength)
                  .Concat(vfunction)
                  .Concat(voption);
@@ -46,10 +47,8 @@ namespace VELDAREN.OBDELIA.NORSARIO.XPH
             // Convert.ToByte throws OverflowException when SlaveAddress is outside 0 to 255.
             byte[] vMachineAddr = new byte[1] { Convert.ToByte(this.SlaveAddress) };
             byte[] KBCommand = new byte[1] { (byte)0x10 };
-            // The value keeps BitConverter's host order, unlike the BADC order of the start-up
-            // frame.
-            byte[] vValue = PublicFunc.FloatToByte(vFltCODValue);
-            byte[] vOption = PublicFunc.FloatToByte(0f);
+            byte[] vValue = PublicFunc.FloatToBADC(vFltCODValue);
+            byte[] vOption = PublicFunc.FloatToBADC(0f);
 
             var vAddrConcatCommand = vMachineAddr.Concat(KBCommand);
             var vCommand = vAddrConcatCommand.Concat(KBCommandAddress).Concat(KBCommandLength);
