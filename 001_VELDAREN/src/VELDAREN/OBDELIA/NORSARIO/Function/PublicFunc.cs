@@ -70,32 +70,32 @@ namespace VELDAREN.OBDELIA.NORSARIO.Function
         // 定义CRC校验查询值 
         public static byte[] CRCCalc(byte[] data)
         {
-            int crcTalbe;
-            crcTalbe = 0xffff;
+            int crc;
+            crc = 0xffff;
             // 预置16位crc寄存器，初值全部为1
             for (int i = 0; i < data.Length; i++)
             {
                 // 循环计算每个数据
-                crcTalbe = crcTalbe ^ data[i];
+                crc = crc ^ data[i];
                 for (int j = 0; j < 8; j++)
                 {
                     // 判断右移出的是不是1，如果是1则与多项式进行异或。
-                    int temp = crcTalbe & 0x0001;
-                    crcTalbe = crcTalbe >> 1;
-                    crcTalbe = crcTalbe & 0x7fff;
+                    int temp = crc & 0x0001;
+                    crc = crc >> 1;
+                    crc = crc & 0x7fff;
                     if (temp == 1)
                     {
-                        crcTalbe = crcTalbe ^ 0xA001;
+                        crc = crc ^ 0xA001;
                         // 异或多项式
                     }
 
-                    crcTalbe = crcTalbe & 0xffff;
+                    crc = crc & 0xffff;
                 }
                 // 对一个uchar八个位都进行检查一遍
             }
 
             // Low byte first, the order in which Modbus RTU appends the CRC.
-            return new[] { (byte)((crcTalbe >> 0) & 0xFF), (byte)((crcTalbe >> 8) & 0xFF) };
+            return new[] { (byte)((crc >> 0) & 0xFF), (byte)((crc >> 8) & 0xFF) };
         }
 
         public static byte[] CRCCalc(byte[] data, int offset, int length)

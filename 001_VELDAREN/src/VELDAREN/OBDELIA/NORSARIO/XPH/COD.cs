@@ -22,12 +22,12 @@ namespace VELDAREN.OBDELIA.NORSARIO.XPH
 
         public byte[] GetCODInitCommand()
         {
-            byte[] vice = new byte[1] { Convert.ToByte(this.SlaveAddress) };
-            byte[] KBCommand = new byte[1] { (byte)0x10 };
+            byte[] vMachineAddr = new byte[1] { Convert.ToByte(this.SlaveAddress) };
+            byte[] KBCommand = new byte[1] { 0x10 };
             byte[] vfunction = PublicFunc.FloatToBADC(1f);
             byte[] voption = PublicFunc.FloatToBADC(0f);
 
-            var vcommands = vice.Concat(KBCommand).Concat(KBCommandAddress)
+            var vcommands = vMachineAddr.Concat(KBCommand).Concat(KBCommandAddress)
                  .Concat(KBCommandLength)
                  .Concat(vfunction)
                  .Concat(voption);
@@ -46,7 +46,7 @@ namespace VELDAREN.OBDELIA.NORSARIO.XPH
         {
             // Convert.ToByte throws OverflowException when SlaveAddress is outside 0 to 255.
             byte[] vMachineAddr = new byte[1] { Convert.ToByte(this.SlaveAddress) };
-            byte[] KBCommand = new byte[1] { (byte)0x10 };
+            byte[] KBCommand = new byte[1] { 0x10 };
             byte[] vValue = PublicFunc.FloatToBADC(vFltCODValue);
             byte[] vOption = PublicFunc.FloatToBADC(0f);
 
