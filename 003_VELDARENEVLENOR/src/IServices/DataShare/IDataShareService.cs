@@ -9,8 +9,8 @@ namespace VELDAREN.EVLENOR.IServices.DataShare
     public interface IDataShareService
     {
         List<LakeListVM> GetLakeListData();
-        List<lcwlvm> GetLakesCurrentWaterLevelData();
-        List<lhwlvm> GetLakeHistoryWaterLevelData();
-        List<lhwlViewModel> GetHistoryWaterLevelData();
+        List<LakeCurrentWaterLevelViewModel> GetLakesCurrentWaterLevelData();
+        List<LakeHistoryWaterLevelViewModel> GetLakeHistoryWaterLevelData();
+        List<PointHistoryWaterLevelViewModel> GetHistoryWaterLevelData();
     }
 }

@@ -39,16 +39,16 @@ namespace VELDAREN.EVLENOR.Services.DataShare
             return list;
         }
 
-        public List<lcwlvm> GetLakesCurrentWaterLevelData()
+        public List<LakeCurrentWaterLevelViewModel> GetLakesCurrentWaterLevelData()
         {
-            List<lcwlvm> list = new List<lcwlvm>();
+            List<LakeCurrentWaterLevelViewModel> list = new List<LakeCurrentWaterLevelViewModel>();
             try
             {
                 // Only current values with PointType 3 are returned, one item per row.
                 var _dataPointValues = _dataPointValueRepository.Find(item => item.PointType == 3).ToList();
                 foreach (var item in _dataPointValues)
                 {
-                    list.Add(new lcwlvm(item.LakesUID, item.LakesName, item.PointValue, item.ValueTime));
+                    list.Add(new LakeCurrentWaterLevelViewModel(item.LakesUID, item.LakesName, item.PointValue, item.ValueTime));
 
                 }
             }
@@ -56,9 +56,9 @@ namespace VELDAREN.EVLENOR.Services.DataShare
             return list;
         }
 
-        public List<lhwlvm> GetLakeHistoryWaterLevelData()
+        public List<LakeHistoryWaterLevelViewModel> GetLakeHistoryWaterLevelData()
         {
-            List<lhwlvm> list = new List<lhwlvm>();
+            List<LakeHistoryWaterLevelViewModel> list = new List<LakeHistoryWaterLevelViewModel>();
             try
             {
                 // In MySQL, ADDDATE with an integer adds days, so -3 keeps the last three days.
@@ -84,16 +84,16 @@ namespace VELDAREN.EVLENOR.Services.DataShare
                 {
                     // Values pass through text. A cell that fails to parse ends the loop in the
                     // catch.
-                    list.Add(new lhwlvm(int.Parse(item["LakesUID"].ToString()), item["LakesName"].ToString(), decimal.Parse(item["PointValue"].ToString()), DateTime.Parse(item["ValueTime"].ToString())));
+                    list.Add(new LakeHistoryWaterLevelViewModel(int.Parse(item["LakesUID"].ToString()), item["LakesName"].ToString(), decimal.Parse(item["PointValue"].ToString()), DateTime.Parse(item["ValueTime"].ToString())));
                 }
             }
             catch (Exception) { }
             return list;
         }
 
-        public List<lhwlViewModel> GetHistoryWaterLevelData()
+        public List<PointHistoryWaterLevelViewModel> GetHistoryWaterLevelData()
         {
-            List<lhwlViewModel> list = new List<lhwlViewModel>();
+            List<PointHistoryWaterLevelViewModel> list = new List<PointHistoryWaterLevelViewModel>();
             try
             {
                 // Same three-day window, ordered so that the output comes grouped by PointUID
@@ -117,7 +117,7 @@ namespace VELDAREN.EVLENOR.Services.DataShare
                 var pointValueRecords = GetHourlyDataByCategory(_dataPointValues, "ValueTime", "PointUID");
                 foreach (DataRow item in pointValueRecords.Rows)
                 {
-                    list.Add(new lhwlViewModel()
+                    list.Add(new PointHistoryWaterLevelViewModel()
                     {
                         PointUID = int.Parse(item["PointUID"].ToString()),
                         PointName = item["PointCode"].ToString(),

@@ -5,16 +5,16 @@ namespace VELDAREN.EVLENOR.ViewModel
     /// <summary>
     /// Current water level of one lake, with both the value and its time allowed to be null.
     /// </summary>
-    public class lcwlvm
+    public class LakeCurrentWaterLevelViewModel
     {
         /// <summary>
-        /// curretnValue is stored in CurrentValue as given.
+        /// currentValue is stored in CurrentValue as given.
         /// </summary>
-        public lcwlvm(int lakeID, string lakeName, decimal? curretnValue, DateTime? valueTime)
+        public LakeCurrentWaterLevelViewModel(int lakeID, string lakeName, decimal? currentValue, DateTime? valueTime)
         {
             LakeID = lakeID;
             LakeName = lakeName;
-            CurrentValue = curretnValue;
+            CurrentValue = currentValue;
             ValueTime = valueTime;
         }
 

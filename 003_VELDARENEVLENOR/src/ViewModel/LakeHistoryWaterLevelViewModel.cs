@@ -4,12 +4,12 @@ using VELDAREN.Core.Extensions;
 namespace VELDAREN.EVLENOR.ViewModel
 {
     /// <summary>
-    /// Unlike lhwlViewModel, this type always stores an hour-aligned ValueTime. Readings taken
-    /// within the same hour therefore get equal times.
+    /// Unlike PointHistoryWaterLevelViewModel, this type always stores an hour-aligned
+    /// ValueTime. Readings taken within the same hour therefore get equal times.
     /// </summary>
-    public class lhwlvm
+    public class LakeHistoryWaterLevelViewModel
     {
-        public lhwlvm(int lakeUid, string lakeName, decimal? historyValue, DateTime? valueTime)
+        public LakeHistoryWaterLevelViewModel(int lakeUid, string lakeName, decimal? historyValue, DateTime? valueTime)
         {
             LakeUID = lakeUid;
             LakeName = lakeName;
@@ -41,11 +41,12 @@ namespace VELDAREN.EVLENOR.ViewModel
     }
 
     /// <summary>
-    /// Per-point counterpart of lhwlvm. ValueTime is stored exactly as given, not rounded.
+    /// Per-point counterpart of LakeHistoryWaterLevelViewModel. ValueTime is stored exactly as
+    /// given, not rounded.
     /// </summary>
-    public class lhwlViewModel
+    public class PointHistoryWaterLevelViewModel
     {
-        public lhwlViewModel(int pointUID, string pointName, decimal? historyValue, DateTime? valueTime)
+        public PointHistoryWaterLevelViewModel(int pointUID, string pointName, decimal? historyValue, DateTime? valueTime)
         {
             PointUID = pointUID;
             PointName = pointName;
@@ -56,7 +57,7 @@ namespace VELDAREN.EVLENOR.ViewModel
         /// <summary>
         /// Lets the properties be set one by one after construction.
         /// </summary>
-        public lhwlViewModel()
+        public PointHistoryWaterLevelViewModel()
         {
 
         }
