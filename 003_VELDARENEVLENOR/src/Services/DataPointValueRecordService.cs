@@ -58,14 +58,12 @@ namespace VELDAREN.EVLENOR.Services
             // receives the full match count and is not used.
             int total = 0;
 
-            Expression<Func<DataPointValueRecord, bool>> func = w => w.LakesUID == lastValueViewModel.LakeID && w.PointType == lastValueViewModel.PointType;
+            Expression<Func<DataPointValueRecord, bool>> predicate = w => w.LakesUID == lastValueViewModel.LakeID && w.PointType == lastValueViewModel.PointType;
 
             // The order among readings with equal ValueTime is left to the database.
-            Expression<Func<DataPointValueRecord, Dictionary<object, QueryOrderBy>>> func1 = t => new Dictionary<object, QueryOrderBy>() { { t.ValueTime, QueryOrderBy.Desc } };
+            Expression<Func<DataPointValueRecord, Dictionary<object, QueryOrderBy>>> orderBy = t => new Dictionary<object, QueryOrderBy>() { { t.ValueTime, QueryOrderBy.Desc } };
 
-            List<DataPointValueRecord> lstResult = _repository.QueryByPage(1, lastValueViewModel.Count, out total, func, func1);
-
-            return lstResult;
+            return _repository.QueryByPage(1, lastValueViewModel.Count, out total, predicate, orderBy);
         }
     }
 }

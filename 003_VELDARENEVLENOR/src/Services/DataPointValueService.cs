@@ -62,9 +62,9 @@ namespace VELDAREN.EVLENOR.Services
             List<PointDataSet> lstDataSets = _dataSetRepository.Find(x => x.PointUID == vIntPointUID);
             if (lstDataSets != null && lstDataSets.Count > 0)
             {
-                foreach (PointDataSet pds in lstDataSets)
+                foreach (PointDataSet dataSet in lstDataSets)
                 {
-                    lstRtn.AddRange(_repository.Find(x => x.DataPointUID == pds.DataPointUID));
+                    lstRtn.AddRange(_repository.Find(x => x.DataPointUID == dataSet.DataPointUID));
                 }
             }
 

@@ -66,11 +66,11 @@ namespace VELDAREN.EVLENOR.Services
                 {
                     case "COD":
                         MqttClientHelper mqttClientHelper = MqttClientHelper.CreateInstance(Environment.GetEnvironmentVariable("MQTT_HOST") ?? "203.0.113.10", 1883, "mqtt_user", "<MQTT_PASSWORD>");
-                        COD cOD = new COD(model.SlaveAddress);
+                        COD cod = new COD(model.SlaveAddress);
                         // Commands go to the device's own topic: ClientId followed by "/Control".
                         string topic = model.ClientId + "/Control";
 
-                        var sendBytes = cOD.GetCODVerifyCommand(model.Value1);
+                        var sendBytes = cod.GetCODVerifyCommand(model.Value1);
                         // .Result blocks until the send finishes. A fault inside it surfaces as an
                         // AggregateException and ends in the catch below.
                         var isOk = mqttClientHelper.SendMessage(topic, sendBytes, 2, false).Result;

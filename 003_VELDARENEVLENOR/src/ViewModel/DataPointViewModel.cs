@@ -81,6 +81,6 @@ namespace VELDAREN.EVLENOR.ViewModel
         /// 数据项
         /// </summary>
         [JsonProperty(PropertyName = "value", NullValueHandling = NullValueHandling.Ignore)]
-        public DataPointValueViewModel? Value { get; set; }
+        public DataPointValueViewModel Value { get; set; }
     }
 }

@@ -60,13 +60,13 @@ namespace VELDAREN.EVLENOR.Services.BigData
             {
                 //获取所有的水源地
                 var lakesList = _lakesRepository.GetAll().ToList();
-                foreach (var lakes in lakesList)
+                foreach (var lake in lakesList)
                 {
                     // A lake without a zoom level gets 15.
-                    ret.Add(new LakeViewModel(lakes.LakesUID, lakes.LakesName, lakes.LakesCode, lakes.LakesSnap, lakes.LakesLng, lakes.LakesLat,lakes.LakesZoom??15));
+                    ret.Add(new LakeViewModel(lake.LakesUID, lake.LakesName, lake.LakesCode, lake.LakesSnap, lake.LakesLng, lake.LakesLat,lake.LakesZoom??15));
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 ;
             }
@@ -82,23 +82,23 @@ namespace VELDAREN.EVLENOR.Services.BigData
         public LakeViewModel GetLakeInfo(string lakeName)
         {
             // Returns null when no lake has exactly this name, or when an exception occurs.
-            LakeViewModel l = null;
+            LakeViewModel ret = null;
             try
             {
                 //获取相关水源地
-                var lakes = _lakesRepository.FindFirst(l => l.LakesName.Equals(lakeName));
+                var lake = _lakesRepository.FindFirst(l => l.LakesName.Equals(lakeName));
 
-                if (lakes != null)
+                if (lake != null)
                 {
-                    l = new LakeViewModel(lakes.LakesUID, lakes.LakesName, lakes.LakesCode, lakes.LakesSnap, lakes.LakesLng, lakes.LakesLat, lakes.LakesZoom??15);
+                    ret = new LakeViewModel(lake.LakesUID, lake.LakesName, lake.LakesCode, lake.LakesSnap, lake.LakesLng, lake.LakesLat, lake.LakesZoom??15);
                     //获取水源地点位信息
-                    var deviceList = _pointRepository.Find(p => p.LakesUID.Equals(lakes.LakesUID));
+                    var pointList = _pointRepository.Find(p => p.LakesUID.Equals(lake.LakesUID));
 
                     // LakesPoints stays null, not empty, when the lake has no points.
-                    if (deviceList != null && deviceList.Count > 0)
+                    if (pointList != null && pointList.Count > 0)
                     {
-                        l.LakesPoints = new List<LakePointViewModel>();
-                        foreach (var item in deviceList)
+                        ret.LakesPoints = new List<LakePointViewModel>();
+                        foreach (var item in pointList)
                         {
                             // A point with no stored status counts as online.
                             var point = new LakePointViewModel() { PointID = item.PointUID, PointName = item.PointCode, PointType = item.PointType, PointAddress = item.PointAddress, PointLng = item.PointLng, PointLat = item.PointLat, OnlineStatus = item.OnlineStatus ?? true };
@@ -109,7 +109,7 @@ namespace VELDAREN.EVLENOR.Services.BigData
                                 // no power data point exists.
                                 point.Power = dataPoint.PointValue ?? 0;
                             }
-                            l.LakesPoints.Add(point);
+                            ret.LakesPoints.Add(point);
                         }
                     }
                 }
@@ -118,7 +118,7 @@ namespace VELDAREN.EVLENOR.Services.BigData
             {
                 ;
             }
-            return l;
+            return ret;
         }
 
         /// <summary>
@@ -207,11 +207,11 @@ namespace VELDAREN.EVLENOR.Services.BigData
             {
                 if(vStrWhere!="")
                 {
-                    vStrWhere += $@" AND t_evlenor_alarm_record.IsReset ={vIntIsReset.ToString()} ";
+                    vStrWhere += $@" AND t_evlenor_alarm_record.IsReset ={vIntIsReset} ";
                 }
                 else
                 {
-                    vStrWhere += $@" WHERE t_evlenor_alarm_record.IsReset ={vIntIsReset.ToString()} ";
+                    vStrWhere += $@" WHERE t_evlenor_alarm_record.IsReset ={vIntIsReset} ";
                 }
             }
             return vStrWhere;
@@ -234,38 +234,38 @@ namespace VELDAREN.EVLENOR.Services.BigData
                 {
                     if (string.IsNullOrEmpty(p.PointAddress))
                         continue;
-                    cameraIndexCodes.Add(p.PointAddress.ToString());
+                    cameraIndexCodes.Add(p.PointAddress);
                 }
-                var retList = Function.GetCameraOnlineStatus(cameraIndexCodes.ToArray());
-                if (retList != null && retList.ReturnCode == "0")
+                var onlineResult = Function.GetCameraOnlineStatus(cameraIndexCodes.ToArray());
+                if (onlineResult != null && onlineResult.ReturnCode == "0")
                 {
                     // ReturnData is round-tripped through JSON to map it onto
                     // CameraOnlineReturnModel.
-                    var r=JsonConvert.DeserializeObject<CameraOnlineReturnModel>(JsonConvert.SerializeObject(retList.ReturnData));
-                    if (r != null && r.total > 0)
+                    var onlineModel=JsonConvert.DeserializeObject<CameraOnlineReturnModel>(JsonConvert.SerializeObject(onlineResult.ReturnData));
+                    if (onlineModel != null && onlineModel.total > 0)
                     {
-                        if (r.ListCameras != null)
+                        if (onlineModel.ListCameras != null)
                         {
-                            foreach (var cs in r.ListCameras)
+                            foreach (var cameraStatus in onlineModel.ListCameras)
                             {
-                                if (cs != null)
+                                if (cameraStatus != null)
                                 {
                                     foreach (var point in points)
                                     {
                                         // Only the first point with a matching address is updated.
                                         // Later points sharing that address keep their old status.
-                                        if (point.PointAddress == cs.IndexCode)
+                                        if (point.PointAddress == cameraStatus.IndexCode)
                                         {
                                             // Any Online value other than "1" is stored as
                                             // offline.
-                                            point.OnlineStatus = cs.Online == "1" ? true : false;
+                                            point.OnlineStatus = cameraStatus.Online == "1";
                                             _pointRepository.Update(point, x => x.OnlineStatus, true);
-                                            if (cs.Online != "1")
+                                            if (cameraStatus.Online != "1")
                                             {
                                                 // An offline result adds a record against the
                                                 // point's status data point on every refresh. An
                                                 // online result resets that point's record instead.
-                                                _pointAlarmRecordService.AddNewRecord(0, _pointDataSetService.GetPointStatusIdByPoint(point.PointUID), 3,0, DateTime.Now,"设备离线", false, cs.IndexCode);
+                                                _pointAlarmRecordService.AddNewRecord(0, _pointDataSetService.GetPointStatusIdByPoint(point.PointUID), 3,0, DateTime.Now,"设备离线", false, cameraStatus.IndexCode);
                                             }
                                             else
                                             {
@@ -283,7 +283,7 @@ namespace VELDAREN.EVLENOR.Services.BigData
                 // code or no cameras.
                 ret = true;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
 
                 ret = false;

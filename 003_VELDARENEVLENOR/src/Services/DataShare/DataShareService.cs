@@ -28,10 +28,10 @@ namespace VELDAREN.EVLENOR.Services.DataShare
             List<LakeListVM> list = new List<LakeListVM>();
             try
             {
-                var _lakes = _lakesRepository.GetAll().ToList();
-                foreach (var _lake in _lakes)
+                var lakes = _lakesRepository.GetAll().ToList();
+                foreach (var lake in lakes)
                 {
-                    list.Add(new LakeListVM(_lake.LakesUID, _lake.LakesName, _lake.LakesCode));
+                    list.Add(new LakeListVM(lake.LakesUID, lake.LakesName, lake.LakesCode));
                 }
             }
             catch (Exception) { }
@@ -45,8 +45,8 @@ namespace VELDAREN.EVLENOR.Services.DataShare
             try
             {
                 // Only current values with PointType 3 are returned, one item per row.
-                var _dataPointValues = _dataPointValueRepository.Find(item => item.PointType == 3).ToList();
-                foreach (var item in _dataPointValues)
+                var dataPointValues = _dataPointValueRepository.Find(item => item.PointType == 3);
+                foreach (var item in dataPointValues)
                 {
                     list.Add(new LakeCurrentWaterLevelViewModel(item.LakesUID, item.LakesName, item.PointValue, item.ValueTime));
 
@@ -76,10 +76,10 @@ namespace VELDAREN.EVLENOR.Services.DataShare
                                      t_evlenor_point_value_record.PointType = 3 
                                     order by RecordUID desc
                                      ";
-                DataTable _dataPointValues = DBServerProvider.SqlDapper.QueryDataTable(sql, null, CommandType.Text);
+                DataTable dataPointValues = DBServerProvider.SqlDapper.QueryDataTable(sql, null, CommandType.Text);
                 // Grouped by lake, not by point: all points of one lake feed a single hourly
                 // series.
-                var pointValueRecords = GetHourlyDataByCategory(_dataPointValues, "ValueTime", "LakesUID");
+                var pointValueRecords = GetHourlyDataByCategory(dataPointValues, "ValueTime", "LakesUID");
                 foreach (DataRow item in pointValueRecords.Rows)
                 {
                     // Values pass through text. A cell that fails to parse ends the loop in the
@@ -112,9 +112,9 @@ namespace VELDAREN.EVLENOR.Services.DataShare
                                     t_evlenor_point_value_record.ValueTime>=ADDDATE(NOW(),-3) AND
                                      t_evlenor_point_value_record.PointType = 3 
                                     order by PointUID DESC,ValueTime desc";
-                DataTable _dataPointValues = DBServerProvider.SqlDapper.QueryDataTable(sql, null, CommandType.Text);
+                DataTable dataPointValues = DBServerProvider.SqlDapper.QueryDataTable(sql, null, CommandType.Text);
                 // One hourly series per point.
-                var pointValueRecords = GetHourlyDataByCategory(_dataPointValues, "ValueTime", "PointUID");
+                var pointValueRecords = GetHourlyDataByCategory(dataPointValues, "ValueTime", "PointUID");
                 foreach (DataRow item in pointValueRecords.Rows)
                 {
                     list.Add(new PointHistoryWaterLevelViewModel()
