@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Installs where missing and starts what the tests and the example need: Debian's MariaDB with the
-# schema of 003_VELDARENEVLENOR/sql, the mosquitto broker on 127.0.0.1:1883 and the video
+# schema of VELDAREN.EVLENOR/sql, the mosquitto broker on 127.0.0.1:1883 and the video
 # platform's stand-in (stubs/HikvisionPlatform) on 127.0.0.1:4443. Source it with the database's
 # name (default veldaren); it exports VELDAREN_DB, MQTT_HOST, HIKVISION_IP and LANG.
 set -e
@@ -19,7 +19,7 @@ mariadb -e "CREATE DATABASE IF NOT EXISTS $database CHARACTER SET utf8mb4;
     CREATE USER IF NOT EXISTS 'veldaren'@'127.0.0.1' IDENTIFIED BY 'veldaren';
     GRANT ALL ON $database.* TO 'veldaren'@'localhost';
     GRANT ALL ON $database.* TO 'veldaren'@'127.0.0.1';"
-mariadb "$database" < "$root/003_VELDARENEVLENOR/sql/schema.sql"
+mariadb "$database" < "$root/VELDAREN.EVLENOR/sql/schema.sql"
 
 pgrep -x mosquitto >/dev/null || mosquitto -d >/dev/null 2>&1
 
